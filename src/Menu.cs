@@ -155,10 +155,18 @@ public class Menu : MonoBehaviour
 
 	public virtual void LoadMyResources()
 	{
+		Logo = (Texture2D) Resources.Load("Logo", typeof(Texture2D));
+		texBG = (Texture) Resources.Load("texBG", typeof(Texture));
+		texQuit = (Texture) Resources.Load("texQuit", typeof(Texture));
+		settingtex = (Texture) Resources.Load("settingtex", typeof(Texture));
+		okTex = (Texture) Resources.Load("okTex", typeof(Texture));
+		backTex = (Texture) Resources.Load("backTex", typeof(Texture));
 	}
 
 	public virtual void Load()
 	{
+		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
+		Handheld.StartActivityIndicator();
 	}
 
 	public virtual void Main()

@@ -29,7 +29,7 @@ public class PlayButton : MonoBehaviour
 
 	public Texture texSoundOff;
 
-	private Texture texQuit;
+	public Texture texQuit;
 
 	private Texture mission;
 
