@@ -43,6 +43,10 @@ public static class Scenes
 	// ahead; each target stands ahead of a spot 5 m further right, one second's push on the stick.
 	static void BuildLevel()
 	{
+		// The stick comes first, so that it moves before the player's scripts read it each frame.
+		GameObject joystickBG = new GameObject("JoystickBG");
+		GameObject joystickGameObj = new GameObject("JoystickGameObj");
+		Joystick joystick = joystickGameObj.AddComponent<Joystick>();
 		GameObject player = new GameObject("Player");
 		player.AddComponent<AudioSource>();
 		GameObject eye = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -61,9 +65,9 @@ public static class Scenes
 		fire.SPlayerProperties.SPlayerRotation = player.AddComponent<PlayerRotation>();
 		fire.fpcScript = player.AddComponent<FirstPersonControl>();
 		player.AddComponent<FPSInputController>();
-		fire.JoystickBG = new GameObject("JoystickBG");
-		fire.JoystickGameObj = new GameObject("JoystickGameObj");
-		fire.fpcScript.moveJoystick = fire.JoystickGameObj.AddComponent<Joystick>();
+		fire.JoystickBG = joystickBG;
+		fire.JoystickGameObj = joystickGameObj;
+		fire.fpcScript.moveJoystick = joystick;
 		fire.touchPad = new GameObject("touchPad");
 		fire.guiSkin = Skin(26, "0=text,1=bullets,2=score,3=game over,15=resume,16=menu,17=pause,18=restart,19=menu,25=restart");
 		fire.bloodEffect = Prefab("bloodEffect");

@@ -159,6 +159,7 @@ public virtual void Start ()
 	// from the right edge, 72 px up, and is 155.52 px square.
 	rectFire = new Rect (SW-(SH*0.237f),SH-(SH*0.9f),SH*0.216f,SH*0.216f);
 	SPlayerProperties.loadPlayerProperties();
+	bestScore = PlayerPrefs.GetInt("bestScore");
 	loadResources();
 	startTime=10f;
 	clockFGMaxWidth=clockFG.width;
@@ -302,9 +303,10 @@ public virtual void OnGUI ()
 	GUI.Label (new Rect (SH*0.03f, SH*0.25f, SH *0.2f, SH *0.2f), "Best    : " + PlayerPrefs.GetInt("bestScore"), guiSkin.customStyles[2]);
 	// OnGUI runs several times per frame, so zombieActive keeps a single 5 s activation pending.
 	// The checkpoint banner shows while the wave is empty.
+	// Once the activation has run, none is armed again until Update opens the next wave.
 	if(zombieCollection[zombieCollectionActive].GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0)
 	{
-		if(!zombieActive)
+		if(!zombieActive && !collectionActivation)
 		{
 			Invoke("ActivateNextZombiesCollection", 5);
 			zombieActive = true;
