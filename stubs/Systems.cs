@@ -72,9 +72,9 @@ namespace UnityEngine
 	public class GUISkin : Object
 	{
 		public GUIStyle[] customStyles;
-		public GUIStyle label = new GUIStyle { name = "label" };
-		public GUIStyle horizontalSlider = new GUIStyle { name = "horizontalslider" };
-		public GUIStyle horizontalSliderThumb = new GUIStyle { name = "horizontalsliderthumb" };
+		public GUIStyle label = new GUIStyle();
+		public GUIStyle horizontalSlider = new GUIStyle();
+		public GUIStyle horizontalSliderThumb = new GUIStyle();
 	}
 
 	/// <summary>One thing a frame's OnGUI drew: its kind, rect, texture name or text, and style name.</summary>
