@@ -35,15 +35,16 @@ public abstract class Scene
 		Host.Frame();
 	}
 
-	protected static GUIEntry Drawn(string kind, string contentOrStyle)
+	/// <summary>The nth thing of that kind drawn with that texture, text or style, or null.</summary>
+	protected static GUIEntry Drawn(string kind, string contentOrStyle, int nth = 0)
 	{
-		return Host.Gui.FirstOrDefault(e => e.kind == kind && (e.content == contentOrStyle || e.style == contentOrStyle));
+		return Host.Gui.Where(e => e.kind == kind && (e.content == contentOrStyle || e.style == contentOrStyle)).ElementAtOrDefault(nth);
 	}
 
 	/// <summary>Clicks the centre of the nth button of that style, or with that texture.</summary>
 	protected static void Click(string style, int nth = 0)
 	{
-		Rect rect = Host.Gui.Where(e => e.kind == "Button" && (e.style == style || e.content == style)).ElementAt(nth).rect;
+		Rect rect = Drawn("Button", style, nth).rect;
 		Host.SetClick(rect.x + rect.width / 2, rect.y + rect.height / 2);
 		Host.Frame();
 	}
