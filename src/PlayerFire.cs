@@ -211,14 +211,16 @@ public virtual void Update ()
 				AudioListener.volume=1;
 	}
 	
-	// The sound setting decides the volume every frame. Any stored value other than "False" is
-	// rewritten as "True", so the later "True" checks pass even when the key was never set.
+	// The sound setting decides the volume every frame, but a pause keeps it at 0. Any stored value
+	// other than "False" is rewritten as "True", so the later "True" checks pass even when the key
+	// was never set.
 	if(PlayerPrefs.GetString("SoundOn") == "False")
 		AudioListener.volume = 0;
 	else
 	{
 		PlayerPrefs.SetString("SoundOn", "True");
-		AudioListener.volume = 1;
+		if(!isPause)
+			AudioListener.volume = 1;
 	}
 	
 	if(!SPlayerProperties.GunTT.animation.isPlaying && SelWeapon == WEAPON_TT)
@@ -453,7 +455,6 @@ public virtual void DrawGamePlayGUI ()
 				CameraJerk();
 			}
 				if(!istexFire){
-					istexFire = true;
 					// While pressed, the fire texture is drawn 5 px up and left and 20% of SH
 					// larger.
 					GUI.DrawTexture(new Rect((SW-(SH*0.237f))-5,(SH*0.7f)-5,SH*0.236f,SH*0.236f),texFire);
@@ -586,7 +587,6 @@ public virtual void HitZombie ()
 			// Disabling the collider lets later rays pass through the falling body, so the kill is
 			// not scored again.
 			hit.collider.enabled = false;
-			audio.PlayOneShot(zombieDye1,2);
 				score+=10;
 			// Range with int bounds excludes the maximum, giving 0 or 1: a 50/50 choice between
 			// the two death animations.

@@ -111,10 +111,12 @@ public class LevelTests : Scene
 		Open(2);
 		Escape();
 		Assert.NotNull(Drawn("Label", "Paused"));
+		Assert.Equal(0, AudioListener.volume);
 		Assert.False(Fire.fpcScript.enabled);
 		Assert.False(Fire.JoystickBG.activeSelf || Fire.JoystickGameObj.activeSelf || Fire.touchPad.activeSelf);
 		Click("resume");
 		Assert.False(PlayerFire.isPause);
+		Assert.Equal(1, AudioListener.volume);
 		Assert.True(Fire.fpcScript.enabled && Fire.JoystickGameObj.activeSelf);
 		Click("pause");
 		Assert.True(PlayerFire.isPause);
