@@ -117,14 +117,14 @@ public class PlayButton : MonoBehaviour
 		}
 		if (isQuit)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), BG);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.23f, (float)Screen.width * 0.5f, (float)Screen.height * 0.5f), texBG);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.3f, (float)Screen.width * 0.5f, (float)Screen.height * 0.421f), texQuit);
-			if (GUI.Button(new Rect((float)Screen.width * 0.26f, (float)Screen.height * 0.3f + (float)Screen.height * 0.28f, (float)Screen.height * 0.25f, (float)Screen.height * 0.13f), string.Empty, skin.customStyles[0]))
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), BG);
+			GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.23f, Screen.width * 0.5f, Screen.height * 0.5f), texBG);
+			GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.3f, Screen.width * 0.5f, Screen.height * 0.421f), texQuit);
+			if (GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.3f + Screen.height * 0.28f, Screen.height * 0.25f, Screen.height * 0.13f), string.Empty, skin.customStyles[0]))
 			{
 				Application.Quit();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.26f + (float)Screen.width * 0.335f, (float)Screen.height * 0.3f + (float)Screen.height * 0.28f, (float)Screen.height * 0.25f, (float)Screen.height * 0.13f), string.Empty, skin.customStyles[0]))
+			if (GUI.Button(new Rect(Screen.width * 0.26f + Screen.width * 0.335f, Screen.height * 0.3f + Screen.height * 0.28f, Screen.height * 0.25f, Screen.height * 0.13f), string.Empty, skin.customStyles[0]))
 			{
 				isQuit = false;
 			}
@@ -133,16 +133,16 @@ public class PlayButton : MonoBehaviour
 		{
 			if (!setting && !help)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), Logo);
-				if (GUI.Button(new Rect((float)Screen.width * 0.34f, (float)Screen.height * 0.61f, (float)Screen.width * 0.2f, (float)Screen.width * 0.063f), string.Empty, skin.customStyles[11]))
+				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), Logo);
+				if (GUI.Button(new Rect(Screen.width * 0.34f, Screen.height * 0.61f, Screen.width * 0.2f, Screen.width * 0.063f), string.Empty, skin.customStyles[11]))
 				{
 					setting = true;
 				}
-				if (GUI.Button(new Rect((float)Screen.width * 0.45f, (float)Screen.height * 0.73f, (float)Screen.width * 0.2f, (float)Screen.width * 0.063f), string.Empty, skin.customStyles[12]))
+				if (GUI.Button(new Rect(Screen.width * 0.45f, Screen.height * 0.73f, Screen.width * 0.2f, Screen.width * 0.063f), string.Empty, skin.customStyles[12]))
 				{
 					help = true;
 				}
-				if (GUI.Button(new Rect((float)Screen.width * 0.24f, (float)Screen.height * 0.49f, (float)Screen.width * 0.2f, (float)Screen.width * 0.063f), string.Empty, skin.customStyles[13]))
+				if (GUI.Button(new Rect(Screen.width * 0.24f, Screen.height * 0.49f, Screen.width * 0.2f, Screen.width * 0.063f), string.Empty, skin.customStyles[13]))
 				{
 					// A coroutine runs synchronously up to its first yield, so the activity
 					// indicator is already showing when LoadLevel starts.
@@ -152,41 +152,41 @@ public class PlayButton : MonoBehaviour
 			}
 			if (help)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), helptex);
+				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), helptex);
 				// An invisible button covers the whole screen, so a tap anywhere closes help.
-				if (GUI.Button(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty, skin.customStyles[31]))
+				if (GUI.Button(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, skin.customStyles[31]))
 				{
 					help = false;
 				}
 			}
 			if (setting)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), BG);
+				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), BG);
 				// This is one of two buttons that close settings, and the OK button below does the
 				// same.
-				if (GUI.Button(new Rect((float)Screen.width * 0.698f, (float)Screen.height * 0.1f, (float)Screen.height * 0.11f, (float)Screen.height * 0.12f), string.Empty, skin.customStyles[32]))
+				if (GUI.Button(new Rect(Screen.width * 0.698f, Screen.height * 0.1f, Screen.height * 0.11f, Screen.height * 0.12f), string.Empty, skin.customStyles[32]))
 				{
 					setting = false;
 				}
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.31f, (float)Screen.height * 0.15f, (float)Screen.width * 0.43f, (float)Screen.height * 0.6f), settingtex);
+				GUI.DrawTexture(new Rect(Screen.width * 0.31f, Screen.height * 0.15f, Screen.width * 0.43f, Screen.height * 0.6f), settingtex);
 				if (PlayerPrefs.GetString("SoundOn") == "True")
 				{
 					// The texture shows the state a click switches to: texSoundOff while sound is
 					// on.
-					if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.35f, (float)Screen.width * 0.2f, (float)Screen.width * 0.063f), texSoundOff, skin.customStyles[23]))
+					if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.35f, Screen.width * 0.2f, Screen.width * 0.063f), texSoundOff, skin.customStyles[23]))
 					{
 						PlayerPrefs.SetString("SoundOn", "False");
 						PlayerPrefs.Save();
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.35f, (float)Screen.width * 0.2f, (float)Screen.width * 0.063f), texSoundOn, skin.customStyles[24]))
+				else if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.35f, Screen.width * 0.2f, Screen.width * 0.063f), texSoundOn, skin.customStyles[24]))
 				{
 					PlayerPrefs.SetString("SoundOn", "True");
 					PlayerPrefs.Save();
 				}
 				if (PlayerPrefs.GetString("MusicOn") == "True")
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.5f, (float)Screen.width * 0.2f, (float)Screen.width * 0.063f), musicOffText, skin.customStyles[21]))
+					if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.5f, Screen.width * 0.2f, Screen.width * 0.063f), musicOffText, skin.customStyles[21]))
 					{
 						// Muting this AudioSource leaves other sources in the scene playing.
 						audio.mute = true;
@@ -195,14 +195,14 @@ public class PlayButton : MonoBehaviour
 						PlayerPrefs.Save();
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.5f, (float)Screen.width * 0.2f, (float)Screen.width * 0.063f), musicOnText, skin.customStyles[22]))
+				else if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.5f, Screen.width * 0.2f, Screen.width * 0.063f), musicOnText, skin.customStyles[22]))
 				{
 					audio.mute = false;
 					print(audio.mute);
 					PlayerPrefs.SetString("MusicOn", "True");
 					PlayerPrefs.Save();
 				}
-				if (GUI.Button(new Rect((float)Screen.width * 0.825f, (float)Screen.height * 0.168f - (float)Screen.width * 0.022f, (float)Screen.height * 0.4f, (float)Screen.height * 0.16f), okTex, skin.customStyles[0]))
+				if (GUI.Button(new Rect(Screen.width * 0.825f, Screen.height * 0.168f - Screen.width * 0.022f, Screen.height * 0.4f, Screen.height * 0.16f), okTex, skin.customStyles[0]))
 				{
 					setting = false;
 				}
