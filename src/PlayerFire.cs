@@ -114,7 +114,7 @@ Texture texPlayerBlood;
 
 public float clockFGMaxWidth;
 public float currentHealth;
-private object startTime;
+private float startTime;
 int btnHealthX;
 int btnHealthY;
 int btnHealthWidth;
