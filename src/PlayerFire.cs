@@ -536,26 +536,26 @@ public virtual void checkHit()
 		// Hit a Human
 		else if (hit_tag == "Human") 
 		{
-			GameObject fire = (GameObject)Instantiate(bloodEffect,hit.point, transform.rotation);	
-			Destroy(fire.gameObject,0.5f);
+			GameObject effect = (GameObject)Instantiate(bloodEffect,hit.point, transform.rotation);	
+			Destroy(effect.gameObject,0.5f);
 		}
 		// Hit a solid object (impact sound and particles)
 		else if (hit_tag == "Metal")
 		{
-			GameObject fire = (GameObject)Instantiate(metalEffect,hit.point, transform.rotation);	
-			Destroy(fire.gameObject,1);
+			GameObject effect = (GameObject)Instantiate(metalEffect,hit.point, transform.rotation);	
+			Destroy(effect.gameObject,1);
 			AudioSource.PlayClipAtPoint(metalSound, transform.position);
 		}
 		else if (hit_tag == "Concrete")
 		{
-			GameObject fire = (GameObject)Instantiate(concreteEffect,hit.point, transform.rotation);	
-			Destroy(fire.gameObject,0.7f);
+			GameObject effect = (GameObject)Instantiate(concreteEffect,hit.point, transform.rotation);	
+			Destroy(effect.gameObject,0.7f);
 			AudioSource.PlayClipAtPoint(concreteSound, transform.position);
 		}
 		else if (hit_tag == "Dirt")
 		{
-			GameObject fire = (GameObject)Instantiate(dirtEffect,hit.point, transform.rotation);	
-			Destroy(fire.gameObject,1);
+			GameObject effect = (GameObject)Instantiate(dirtEffect,hit.point, transform.rotation);	
+			Destroy(effect.gameObject,1);
 		}
 		else if (hit_tag == "Health")
 		{
@@ -578,8 +578,8 @@ public virtual void CheckpointClear ()
 /// </summary>
 public virtual void HitZombie ()
 {
-			GameObject fire = (GameObject)Instantiate(bloodEffect,hit.point, transform.rotation);
-			Destroy(fire.gameObject,0.5f);
+			GameObject effect = (GameObject)Instantiate(bloodEffect,hit.point, transform.rotation);
+			Destroy(effect.gameObject,0.5f);
 		zombiePower--;
 
 		if(zombiePower == 0)
