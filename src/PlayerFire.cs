@@ -455,7 +455,7 @@ public virtual void DrawGamePlayGUI ()
 				CameraJerk();
 			}
 				if(!istexFire){
-					// While pressed, the fire texture is drawn 5 px up and left and 20% of SH
+					// While pressed, the fire texture is drawn 5 px up and left and 2% of SH
 					// larger.
 					GUI.DrawTexture(new Rect((SW-(SH*0.237f))-5,(SH*0.7f)-5,SH*0.236f,SH*0.236f),texFire);
 				}else{
